@@ -64,8 +64,8 @@ namespace SCU
         private bool isFirstInput = true;
         private string name = "";
         private string appVersionId = "";
-        private string downloadListUrl = "https://downloads.charger-vendor.example/down/firmwares/firmwareDownloadList.json";
-        private string winAppdownloadUrl = "https://downloads.charger-vendor.example/down/software/winAppUpdate.json";
+        private string downloadListUrl = Properties.Settings.Default.downloadListUrl;
+        private string winAppdownloadUrl = Properties.Settings.Default.winAppdownloadUrl;
         private string information = "";
         private string informationEn = "";
         private string img = "";

@@ -10,5 +10,21 @@ namespace SCU.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://downloads.charger-vendor.example/down/firmwares/firmwareDownloadList.json")]
+        public string downloadListUrl {
+            get {
+                return ((string)(this["downloadListUrl"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://downloads.charger-vendor.example/down/software/winAppUpdate.json")]
+        public string winAppdownloadUrl {
+            get {
+                return ((string)(this["winAppdownloadUrl"]));
+            }
+        }
     }
 }

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace SCU
+{
+    public class Form_UpdateRemind : Form
+    {
+    }
+}
