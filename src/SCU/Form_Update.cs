@@ -134,9 +134,9 @@ namespace SCU
                 this.button_rename.Text = this.resourceManager.GetString("Rename.Text");
                 this.languages = true;
             }
+            ServicePointManager.DefaultConnectionLimit = 50;
             this.UIEmpty();
             this.InitPara();
-            ServicePointManager.DefaultConnectionLimit = 50;
         }
 
         private void lanrodexGoUpdate()

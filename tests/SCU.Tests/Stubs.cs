@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -93,11 +94,16 @@ namespace SCU.Tests
             get { lock (this.output) return this.output.ToArray(); }
         }
 
+        public void Signal(string name)
+        {
+            Process.Start("kill", "-" + name + " " + this.process.Id).WaitForExit();
+        }
+
         public void Dispose()
         {
             if (!this.process.HasExited)
             {
-                Process.Start("kill", this.process.Id.ToString()).WaitForExit();
+                this.Signal("TERM");
                 this.process.WaitForExit(5000);
             }
         }
@@ -142,6 +148,13 @@ namespace SCU.Tests
         public void Click(string button)
         {
             this.Ui(form => form.BeginInvoke(new Action(Window.Field<Button>(form, button).PerformClick)));
+        }
+
+        /// <summary>Moves the X pointer as a user does (xdotool), so the window sees it enter and leave.</summary>
+        public void MovePointer(Func<Form_Update, Point> where)
+        {
+            Point point = this.Ui(where);
+            Process.Start("xdotool", "mousemove " + point.X + " " + point.Y).WaitForExit();
         }
 
         /// <summary>Waits for the device panel with the version the device reports.</summary>

@@ -1,0 +1,30 @@
+/* LD_PRELOAD shim for the program's side of the device stand-in's pseudo-terminal:
+   Mono's SerialPort.Open() sets DTR/RTS, which a pty refuses ("Inappropriate ioctl for
+   device"). Here the modem-control ioctls succeed on a tty that has no such lines. */
+#define _GNU_SOURCE
+#include <dlfcn.h>
+#include <errno.h>
+#include <stdarg.h>
+#include <sys/ioctl.h>
+
+int ioctl(int fd, unsigned long request, ...)
+{
+    static int (*real_ioctl)(int, unsigned long, void *);
+    va_list ap;
+    void *arg;
+    int result;
+
+    va_start(ap, request);
+    arg = va_arg(ap, void *);
+    va_end(ap);
+    if (!real_ioctl)
+        real_ioctl = (int (*)(int, unsigned long, void *))dlsym(RTLD_NEXT, "ioctl");
+    result = real_ioctl(fd, request, arg);
+    if (result < 0 && errno == ENOTTY
+        && (request == TIOCMGET || request == TIOCMSET || request == TIOCMBIS || request == TIOCMBIC)) {
+        if (request == TIOCMGET)
+            *(int *)arg = 0;
+        return 0;
+    }
+    return result;
+}
