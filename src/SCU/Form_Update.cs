@@ -410,6 +410,9 @@ namespace SCU
                 if (type == Form_Update.TaskType.tyUpdate)
                 {
                     this.LoadFirmWareFile();
+                    this.uartLink.UpdateFileBuf = this.hidLink.UpdateFileBuf;
+                    this.uartLink.FileHeadInfo = this.hidLink.FileHeadInfo;
+                    this.uartLink.AppInfoTable = this.hidLink.AppInfoTable;
                     this.Firm();
                     this.AppUpdateCmd();
                     this.EraseAppCmd();

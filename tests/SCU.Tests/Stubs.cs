@@ -10,6 +10,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 
 namespace SCU.Tests
 {
@@ -168,6 +169,24 @@ namespace SCU.Tests
             return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
         }
 
+        public static void SetField(object target, string name, object value)
+        {
+            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
+        }
+
+        /// <summary>Calls a private method of the window; its exception, if any, is thrown as it is.</summary>
+        public static void Call(object target, string method)
+        {
+            try
+            {
+                target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, null);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
         /// <summary>Waits for a message box, answers it and returns its caption and text.</summary>
         public static string[] Answer(DialogResult answer = DialogResult.OK)
         {
@@ -178,10 +197,13 @@ namespace SCU.Tests
             return texts;
         }
 
+        /// <summary>Stops the device polling and lets its last task end before the window closes.</summary>
         public void Dispose()
         {
             if (this.form != null)
             {
+                this.Ui(form => { Window.Field<Timer>(form, "timer6").Stop(); return 0; });
+                Stubs.WaitUntil(() => this.Ui(form => Window.Field<IAsyncResult>(form, "asyncResult")?.IsCompleted ?? true));
                 this.form.Invoke(new Action(this.form.Close));
             }
             this.thread.Join(10000);
