@@ -134,9 +134,9 @@ namespace SCU
                 this.button_rename.Text = this.resourceManager.GetString("Rename.Text");
                 this.languages = true;
             }
-            ServicePointManager.DefaultConnectionLimit = 50;
             this.UIEmpty();
             this.InitPara();
+            ServicePointManager.DefaultConnectionLimit = 50;
         }
 
         private void lanrodexGoUpdate()
@@ -648,7 +648,7 @@ namespace SCU
                 }
                 if (!string.IsNullOrEmpty(this.img))
                 {
-                    this.deviceImage.Image = Image.FromStream(WebRequest.Create(this.img).GetResponse().GetResponseStream());
+                    this.deviceImage.Image = Image.FromStream(new MemoryStream(new WebClient().DownloadData(this.img)));
                 }
                 if (this.languages)
                 {

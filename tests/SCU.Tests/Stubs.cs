@@ -62,7 +62,7 @@ namespace SCU.Tests
             Stopwatch watch = Stopwatch.StartNew();
             while (!condition())
             {
-                Assert.True(watch.Elapsed.TotalSeconds < seconds, "timed out");
+                Assert.True(watch.Elapsed.TotalSeconds < seconds, "timed out; open: " + string.Join(" | ", Application.OpenForms.Cast<Form>().Select(form => form.Text)));
                 Thread.Sleep(100);
             }
         }
