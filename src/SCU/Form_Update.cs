@@ -286,6 +286,7 @@ namespace SCU
         {
             this.UIEmpty();
             this.isbool = false;
+            this.isVersion = false;
             this.isStatur = false;
             this.linkStatur = false;
             this.tableLayoutPanel_wait.Visible = true;

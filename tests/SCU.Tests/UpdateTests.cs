@@ -81,15 +81,15 @@ namespace SCU.Tests
         public void CheckForUpdates_TellsOfANewerFirmware_OrThatThereIsNone()
         {
             using (Stubs.Server())
+            using (Window window = new Window())
             {
-                using (Window window = new Window())
                 using (Stubs.Device("--version 1.0.0.0"))
                 {
                     window.WaitForDevice();
                     window.Click("checkForUpdatesButton");
                     Assert.Equal(new[] { "Found the latest firmware", "Please click the Update button to update." }, Window.Answer());
                 }
-                using (Window window = new Window())
+                Stubs.WaitUntil(() => window.Visible("tableLayoutPanel_wait"));
                 using (Stubs.Device("--version 1.0.1.0"))
                 {
                     window.WaitForDevice();
