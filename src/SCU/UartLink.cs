@@ -1,3 +1,4 @@
+using System.IO;
 using System.IO.Ports;
 
 namespace SCU
@@ -54,7 +55,12 @@ namespace SCU
         {
             for (int count = 0; count < reply.Length; )
             {
-                count += this.port.Read(reply, count, reply.Length - count);
+                int read = this.port.Read(reply, count, reply.Length - count);
+                if (read == 0)
+                {
+                    throw new IOException("The port was closed.");
+                }
+                count += read;
             }
         }
     }

@@ -1,6 +1,8 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -68,9 +70,9 @@ namespace SCU.Tests
         }
 
         [Fact]
-        public void UartLink_AnswersFromTheDevice_AndFailsWhenNoReplyComes()
+        public void UartLink_FailsWhenNoReplyComes_OrTheDeviceGoesAwayMidReply()
         {
-            UartLink link = new UartLink(200);
+            UartLink link = new UartLink(1000);
             using (StubProcess device = Stubs.Device("--odm 3"))
             {
                 Assert.True(link.SearchBeltazaDevice());
@@ -78,11 +80,16 @@ namespace SCU.Tests
                 Assert.Equal("C4EVO", System.Text.Encoding.ASCII.GetString(link.RxBuffer, 21, 5));
                 device.Signal("STOP");
                 Assert.False(link.QueryDeviceInfoCmd());
-                device.Signal("CONT");
-                Assert.True(link.QueryDeviceInfoCmd());
+                Task<bool> query = Task.Run(() => link.QueryDeviceInfoCmd());
+                Thread.Sleep(300);
+                device.Signal("KILL");
+                Assert.True(query.Wait(5000), "no answer after the device went away");
+                Assert.False(query.Result);
             }
-            Assert.False(link.QueryDeviceInfoCmd());
-            Assert.False(link.SearchBeltazaDevice());
+            using (Stubs.Device())
+            {
+                Assert.True(link.SearchBeltazaDevice());
+            }
             link.Close();
         }
     }
