@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -11,7 +12,7 @@ namespace SCU.Tests
         private const int Head = 24;
         private const string Incorrect = "The firmware file information is incorrect.";
 
-        /// <summary>A window (not shown) whose firmware file is the given one.</summary>
+        /// <summary>A window (not shown, its timers disposed) whose firmware file is the given one.</summary>
         private static Form_Update Load(byte[] file)
         {
             Form_Update form;
@@ -19,6 +20,7 @@ namespace SCU.Tests
             {
                 form = new Form_Update();
             }
+            Window.Field<IContainer>(form, "components").Dispose();
             string path = Path.GetTempFileName();
             File.WriteAllBytes(path, file);
             Window.SetField(form, "FIMWARE_FILE_PATH", path);
