@@ -41,6 +41,7 @@ namespace SCU
         protected const int REPLY_SIZE = 64;
         private const int BLOCK_SIZE = 128;
         private const byte ACK = 0x06;
+        private static readonly int HEAD_SIZE = Marshal.SizeOf(typeof(TFileHeadInfo));
 
         public byte[] RxBuffer = new byte[REPLY_SIZE];
         public byte[] renameArray = new byte[8];
@@ -121,7 +122,7 @@ namespace SCU
             byte[] block = new byte[BLOCK_SIZE];
             for (uint i = 0; i < BLOCK_SIZE; i++)
             {
-                block[i] = offset + i < size ? this.UpdateFileBuf[Marshal.SizeOf(typeof(TFileHeadInfo)) + start + offset + i] : byte.MaxValue;
+                block[i] = offset + i < size ? this.UpdateFileBuf[HEAD_SIZE + start + offset + i] : byte.MaxValue;
             }
             return block;
         }
@@ -131,7 +132,7 @@ namespace SCU
             uint sum = 0u;
             for (uint i = 0; i < size; i += 4)
             {
-                sum += BitConverter.ToUInt32(this.UpdateFileBuf, Marshal.SizeOf(typeof(TFileHeadInfo)) + (int)(start + i));
+                sum += BitConverter.ToUInt32(this.UpdateFileBuf, HEAD_SIZE + (int)(start + i));
             }
             return sum;
         }

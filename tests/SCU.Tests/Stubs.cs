@@ -118,7 +118,7 @@ namespace SCU.Tests
 
         public Window(string culture = "en-US")
         {
-            Assert.NotNull(Stubs.Root);
+            Assert.NotNull(Stubs.Root); // runs Stubs' static constructor: the addresses point at the server stand-in first
             this.thread = new Thread(() =>
             {
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo(culture);
