@@ -454,10 +454,10 @@ namespace SCU
             {
                 if (!this.isUpdtae && this.linkStatur)
                 {
-                    this.isUpdtae = false;
                     this.noLiskUIDelegate = new Form_Update.NoLiskUIDelegate(this.NoLiskUIUpdate);
                     this.Invoke(this.noLiskUIDelegate);
                 }
+                this.isUpdtae = false;
                 this.isDeviceConnect = false;
                 this.m_comm_MessageEvent(ex.Message, this.ERR_COLOR);
             }

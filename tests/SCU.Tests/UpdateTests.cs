@@ -68,12 +68,15 @@ namespace SCU.Tests
         {
             using (Stubs.Server())
             using (Window window = new Window())
-            using (StubProcess device = Stubs.Device("--version 1.0.0.0 --state 2"))
             {
-                window.WaitForDevice();
-                window.Click("button_update");
-                Stubs.WaitUntil(() => window.Text("label_progressInfo") == "The device refused the update (status 2).", 60);
-                Assert.DoesNotContain(device.Lines, line => line.StartsWith("EraseApp"));
+                using (StubProcess device = Stubs.Device("--version 1.0.0.0 --state 2"))
+                {
+                    window.WaitForDevice();
+                    window.Click("button_update");
+                    Stubs.WaitUntil(() => window.Text("label_progressInfo") == "The device refused the update (status 2).", 60);
+                    Assert.DoesNotContain(device.Lines, line => line.StartsWith("EraseApp"));
+                }
+                Stubs.WaitUntil(() => window.Visible("tableLayoutPanel_wait"));
             }
         }
 
