@@ -347,7 +347,7 @@ namespace SCU
                     throw new Exception(resourceManager.GetString("WriteFailed.Text"));
                 }
                 this.smartLink.AppUpdateWriteAddress += 128u;
-                this.m_comm_ProgressEvent((int)(this.smartLink.AppUpdateWriteAddress - this.smartLink.FileHeadInfo.AppStorageOffset), (int)(this.smartLink.FileHeadInfo.AppSize + this.smartLink.FileHeadInfo.DataSize));
+                this.m_comm_ProgressEvent((int)Math.Min(this.smartLink.AppUpdateWriteAddress - this.smartLink.FileHeadInfo.AppStorageOffset, this.smartLink.FileHeadInfo.AppSize), (int)(this.smartLink.FileHeadInfo.AppSize + this.smartLink.FileHeadInfo.DataSize));
             }
             this.AppCheckSumCmd();
         }
@@ -376,7 +376,7 @@ namespace SCU
                     throw new Exception(resourceManager.GetString("UpdateFailure.Text"));
                 }
                 this.smartLink.ExFlashUpdateWriteAddress += 128u;
-                this.m_comm_ProgressEvent((int)(this.smartLink.ExFlashUpdateWriteAddress - this.smartLink.FileHeadInfo.DataStorageOffset + this.smartLink.FileHeadInfo.AppSize), (int)(this.smartLink.FileHeadInfo.AppSize + this.smartLink.FileHeadInfo.DataSize));
+                this.m_comm_ProgressEvent((int)(Math.Min(this.smartLink.ExFlashUpdateWriteAddress - this.smartLink.FileHeadInfo.DataStorageOffset, this.smartLink.FileHeadInfo.DataSize) + this.smartLink.FileHeadInfo.AppSize), (int)(this.smartLink.FileHeadInfo.AppSize + this.smartLink.FileHeadInfo.DataSize));
             }
             this.AppDataCheckSumCmd();
         }

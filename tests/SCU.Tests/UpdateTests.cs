@@ -31,6 +31,22 @@ namespace SCU.Tests
         }
 
         [Fact]
+        public void Update_OfDataThatIsNotWholeBlocks_ReachesTheEnd()
+        {
+            using (Stubs.Server())
+            using (Window window = new Window())
+            using (StubProcess device = Stubs.Device("--version 1.0.0.0"))
+            {
+                window.WaitForDevice();
+                File.WriteAllBytes(window.Ui(form => Window.Field<string>(form, "FIMWARE_FILE_PATH")), Stubs.Pack("--data-size 0x404"));
+                window.Click("button_update");
+                Stubs.WaitUntil(() => window.Text("label_progressInfo") == Succeeded, 60);
+                Assert.Equal("100%", window.Text("label_progress"));
+                Assert.Contains("AppDataCheckSum: 1028 bytes, sum matches", device.Lines);
+            }
+        }
+
+        [Fact]
         public void Update_OfTheNewestFirmware_AsksToRepair_CancelKeepsIt_OkFlashesAgain()
         {
             using (Stubs.Server())
