@@ -179,9 +179,11 @@ namespace SCU
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(api);
                 httpWebRequest.Method = "GET";
                 httpWebRequest.ContentType = "text/html;charset=UTF-8";
-                HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                result = new StreamReader(httpWebResponse.GetResponseStream(), Encoding.UTF8).ReadToEnd();
-                httpWebResponse.Close();
+                using (HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse())
+                using (StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream(), Encoding.UTF8))
+                {
+                    result = streamReader.ReadToEnd();
+                }
             }
             catch (WebException)
             {
