@@ -818,8 +818,7 @@ namespace SCU
                 Task task = new Task(delegate
                 {
                     this.isbool = true;
-                    Control.CheckForIllegalCrossThreadCalls = false;
-                    this.UIUpdate();
+                    base.Invoke(new MethodInvoker(this.UIUpdate));
                     base.Invoke(new MethodInvoker(delegate
                     {
                         this.tableLayoutPanel_updateInfo.Visible = true;
