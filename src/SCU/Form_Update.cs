@@ -667,9 +667,17 @@ namespace SCU
                     this.isVersion = true;
                     if (!string.IsNullOrEmpty(this.firmwareUrl))
                     {
-                        using (WebClient webClient = new WebClient())
+                        try
                         {
-                            webClient.DownloadFile(this.firmwareUrl, this.FIMWARE_FILE_PATH);
+                            using (WebClient webClient = new WebClient())
+                            {
+                                webClient.DownloadFile(this.firmwareUrl, this.FIMWARE_FILE_PATH);
+                            }
+                        }
+                        catch (WebException)
+                        {
+                            MessageBox.Show(this.resourceManager.GetString("updateLater.Text"), this.resourceManager.GetString("ServerAbnormal.Text"));
+                            return;
                         }
                         if (this.isbool)
                         {
@@ -722,6 +730,8 @@ namespace SCU
                         }
                         catch (WebException)
                         {
+                            MessageBox.Show(this.resourceManager.GetString("updateLater.Text"), this.resourceManager.GetString("ServerAbnormal.Text"));
+                            return;
                         }
                         if (this.isbool)
                         {
@@ -854,6 +864,8 @@ namespace SCU
                         }
                         catch (WebException)
                         {
+                            MessageBox.Show(this.resourceManager.GetString("updateLater.Text"), this.resourceManager.GetString("ServerAbnormal.Text"));
+                            return;
                         }
                     }
                     Thread.Sleep(2000);
