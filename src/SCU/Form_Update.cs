@@ -145,13 +145,11 @@ namespace SCU
             try
             {
                 FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(Application.ExecutablePath);
-                text = string.Format("{0}.{1}.{2}.{3}", new object[]
-                {
+                text = string.Format("{0}.{1}.{2}.{3}",
                     versionInfo.FileMajorPart,
                     versionInfo.FileMinorPart,
                     versionInfo.FileBuildPart,
-                    versionInfo.FilePrivatePart
-                });
+                    versionInfo.FilePrivatePart);
             }
             catch (Exception)
             {
@@ -161,10 +159,10 @@ namespace SCU
             if (!string.IsNullOrEmpty(str))
             {
                 JObject jobject = (JObject)JsonConvert.DeserializeObject(str);
-                ((object)jobject["information"]).ToString();
-                ((object)jobject["informationEn"]).ToString();
-                ((object)jobject["appUrl"]).ToString();
-                string text2 = ((object)jobject["versionNumber"]).ToString();
+                jobject["information"].ToString();
+                jobject["informationEn"].ToString();
+                jobject["appUrl"].ToString();
+                string text2 = jobject["versionNumber"].ToString();
                 string.Compare(text2, text);
             }
         }
@@ -267,16 +265,14 @@ namespace SCU
                     num++;
                     num2++;
                 }
-                this.appVersionId = Convert.ToString(string.Concat(new string[]
-                {
+                this.appVersionId = string.Concat(
                     this.smartLink.RxBuffer[17].ToString(),
                     ".",
                     this.smartLink.RxBuffer[18].ToString(),
                     ".",
                     this.smartLink.RxBuffer[19].ToString(),
                     ".",
-                    this.smartLink.RxBuffer[20].ToString()
-                }));
+                    this.smartLink.RxBuffer[20].ToString());
                 this.versionTitleLabel.Text = "V " + this.appVersionId;
                 this.name = Encoding.ASCII.GetString(array);
                 Form_Update.UIDelegate value = new Form_Update.UIDelegate(this.UIUpdate);
@@ -548,11 +544,7 @@ namespace SCU
             if (this.label_progressInfo.InvokeRequired)
             {
                 Form_Update.InvokeCallback_Msg value = new Form_Update.InvokeCallback_Msg(this.m_progressInfo_MessageEvent);
-                this.label_progressInfo.Invoke(value, new object[]
-                {
-                    msg,
-                    color
-                });
+                this.label_progressInfo.Invoke(value, msg, color);
                 return;
             }
             this.label_progressInfo.ForeColor = color;
@@ -576,11 +568,7 @@ namespace SCU
             if (this.progressBar_update.InvokeRequired)
             {
                 Form_Update.InvokeCallback_Progess value = new Form_Update.InvokeCallback_Progess(this.m_comm_ProgressEvent);
-                this.progressBar_update.Invoke(value, new object[]
-                {
-                    val,
-                    max
-                });
+                this.progressBar_update.Invoke(value, val, max);
                 return;
             }
             this.progressBar_update.Maximum = max;
@@ -636,17 +624,17 @@ namespace SCU
             if (!string.IsNullOrEmpty(this.httpResponse))
             {
                 JObject jobject = (JObject)JsonConvert.DeserializeObject(this.httpResponse);
-                for (int i = 0; i < jobject["downloadList"].Count<JToken>(); i++)
+                for (int i = 0; i < jobject["downloadList"].Count(); i++)
                 {
                     this.name = this.name.Replace("\0", "");
-                    if (((object)jobject["downloadList"][i]["model"]).ToString().Equals(this.name))
+                    if (jobject["downloadList"][i]["model"].ToString().Equals(this.name))
                     {
-                        this.deviceName = ((object)jobject["downloadList"][i]["deviceName"]).ToString();
-                        this.information = ((object)jobject["downloadList"][i]["information"]).ToString();
-                        this.informationEn = ((object)jobject["downloadList"][i]["informationEn"]).ToString();
-                        this.firmwareUrl = ((object)jobject["downloadList"][i]["firmwareUrl"]).ToString();
-                        this.versionNumber = ((object)jobject["downloadList"][i]["versionNumber"]).ToString();
-                        this.img = ((object)jobject["downloadList"][i]["img"]).ToString();
+                        this.deviceName = jobject["downloadList"][i]["deviceName"].ToString();
+                        this.information = jobject["downloadList"][i]["information"].ToString();
+                        this.informationEn = jobject["downloadList"][i]["informationEn"].ToString();
+                        this.firmwareUrl = jobject["downloadList"][i]["firmwareUrl"].ToString();
+                        this.versionNumber = jobject["downloadList"][i]["versionNumber"].ToString();
+                        this.img = jobject["downloadList"][i]["img"].ToString();
                     }
                 }
                 if (!string.IsNullOrEmpty(this.img))
@@ -693,27 +681,24 @@ namespace SCU
                 }
                 else if (!string.IsNullOrEmpty(this.versionNumber))
                 {
-                    string[] array = this.versionNumber.Split(new char[]
-                    {
-                        '.'
-                    });
-                    if (Convert.ToInt32(this.smartLink.RxBuffer[17]) < Convert.ToInt32(array[0].ToString()))
+                    string[] array = this.versionNumber.Split('.');
+                    if (this.smartLink.RxBuffer[17] < Convert.ToInt32(array[0]))
                     {
                         this.isVersion = true;
                     }
-                    else if (Convert.ToInt32(this.smartLink.RxBuffer[17]) == Convert.ToInt32(array[0].ToString()))
+                    else if (this.smartLink.RxBuffer[17] == Convert.ToInt32(array[0]))
                     {
-                        if (Convert.ToInt32(this.smartLink.RxBuffer[18]) < Convert.ToInt32(array[1].ToString()))
+                        if (this.smartLink.RxBuffer[18] < Convert.ToInt32(array[1]))
                         {
                             this.isVersion = true;
                         }
-                        else if (Convert.ToInt32(this.smartLink.RxBuffer[18]) == Convert.ToInt32(array[1].ToString()))
+                        else if (this.smartLink.RxBuffer[18] == Convert.ToInt32(array[1]))
                         {
-                            if (Convert.ToInt32(this.smartLink.RxBuffer[19]) < Convert.ToInt32(array[2].ToString()))
+                            if (this.smartLink.RxBuffer[19] < Convert.ToInt32(array[2]))
                             {
                                 this.isVersion = true;
                             }
-                            else if (Convert.ToInt32(this.smartLink.RxBuffer[19]) == Convert.ToInt32(array[2].ToString()) && Convert.ToInt32(this.smartLink.RxBuffer[20]) < Convert.ToInt32(array[3].ToString()))
+                            else if (this.smartLink.RxBuffer[19] == Convert.ToInt32(array[2]) && this.smartLink.RxBuffer[20] < Convert.ToInt32(array[3]))
                             {
                                 this.isVersion = true;
                             }
@@ -898,11 +883,7 @@ namespace SCU
             if (this.label_deviceInfo.InvokeRequired)
             {
                 Form_Update.InvokeCallback_Msg value = new Form_Update.InvokeCallback_Msg(this.m_deviceInfo_MessageEvent);
-                this.label_deviceInfo.Invoke(value, new object[]
-                {
-                    msg,
-                    color
-                });
+                this.label_deviceInfo.Invoke(value, msg, color);
                 return;
             }
             this.label_deviceInfo.ForeColor = color;
