@@ -344,7 +344,7 @@ namespace SCU
                 {
                     throw new Exception(resourceManager.GetString("WriteFailed.Text"));
                 }
-                this.smartLink.AppUpdateWriteAddress += 128u;
+                this.smartLink.AppUpdateWriteAddress += SmartLink.BLOCK_SIZE;
                 this.m_comm_ProgressEvent((int)Math.Min(this.smartLink.AppUpdateWriteAddress - this.smartLink.FileHeadInfo.AppStorageOffset, this.smartLink.FileHeadInfo.AppSize), (int)(this.smartLink.FileHeadInfo.AppSize + this.smartLink.FileHeadInfo.DataSize));
             }
             this.AppCheckSumCmd();
@@ -373,7 +373,7 @@ namespace SCU
                 {
                     throw new Exception(resourceManager.GetString("UpdateFailure.Text"));
                 }
-                this.smartLink.ExFlashUpdateWriteAddress += 128u;
+                this.smartLink.ExFlashUpdateWriteAddress += SmartLink.BLOCK_SIZE;
                 this.m_comm_ProgressEvent((int)(Math.Min(this.smartLink.ExFlashUpdateWriteAddress - this.smartLink.FileHeadInfo.DataStorageOffset, this.smartLink.FileHeadInfo.DataSize) + this.smartLink.FileHeadInfo.AppSize), (int)(this.smartLink.FileHeadInfo.AppSize + this.smartLink.FileHeadInfo.DataSize));
             }
             this.AppDataCheckSumCmd();
@@ -382,7 +382,7 @@ namespace SCU
         private void AppDataCheckSumCmd()
         {
             this.m_progressInfo_MessageEvent(resourceManager.GetString("StartCheckingTheApplication.Text"), this.CORRECT_COLOR);
-            if (!this.smartLink.AppDataCheckSumCmd() || this.smartLink.RxBuffer[1] != 6)
+            if (!this.smartLink.AppDataCheckSumCmd() || this.smartLink.RxBuffer[1] != SmartLink.ACK)
             {
                 throw new Exception(resourceManager.GetString("ApplicationVerificationFailed.Text"));
             }
@@ -748,12 +748,12 @@ namespace SCU
 
         private bool GetFlashHdInfoTab()
         {
-            uint num = BitConverter.ToUInt32(this.hidLink.UpdateFileBuf, Marshal.SizeOf(typeof(SmartLink.TFileHeadInfo)) + 40);
+            uint num = BitConverter.ToUInt32(this.hidLink.UpdateFileBuf, Marshal.SizeOf(typeof(SmartLink.TFileHeadInfo)) + (int)TARGET_INFO_TAB_VECTOR_ADD);
             if (num == 0u)
             {
                 return false;
             }
-            if (num == 4294967295u)
+            if (num == uint.MaxValue)
             {
                 return false;
             }
@@ -767,14 +767,14 @@ namespace SCU
             {
                 return false;
             }
-            if (this.hidLink.AppInfoTable.AppDataCheck == 2857749555u)
+            if (this.hidLink.AppInfoTable.AppDataCheck == APP_DATA_CHECK)
             {
                 for (int i = 0; i < 4; i++)
                 {
                     this.hidLink.UpdateFileBuf[Marshal.SizeOf(typeof(SmartLink.TFileHeadInfo)) + (int)num + i] = byte.MaxValue;
                 }
             }
-            else if (this.hidLink.AppInfoTable.AppDataCheck != 4294967295u)
+            else if (this.hidLink.AppInfoTable.AppDataCheck != APP_DATA_CHECK_NULL)
             {
                 return false;
             }

@@ -39,8 +39,8 @@ namespace SCU
 
         protected const int REQUEST_SIZE = 136;
         protected const int REPLY_SIZE = 64;
-        private const int BLOCK_SIZE = 128;
-        private const byte ACK = 0x06;
+        public const uint BLOCK_SIZE = 128;
+        public const byte ACK = 0x06;
         private static readonly int HEAD_SIZE = Marshal.SizeOf(typeof(TFileHeadInfo));
 
         public byte[] RxBuffer = new byte[REPLY_SIZE];
