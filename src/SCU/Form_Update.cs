@@ -42,19 +42,19 @@ namespace SCU
         private IAsyncResult asyncResult;
         private Form_Update.LinkUIDelegate linkUIDelegate;
         private Form_Update.CheckUIDelegate checkUIDelegate;
-        private Form_Update.NoLiskUIDelegate noLiskUIDelegate;
+        private Form_Update.NoLinkUIDelegate noLinkUIDelegate;
         private int reHeight;
         private SmartLink smartLink;
         private string appStr;
         private string firmWareStr;
         private byte languageIndex;
-        private bool linkStatur;
+        private bool linkStatus;
         private bool languages;
-        private bool isStatur;
+        private bool isStatus;
         private bool isVersion;
         private bool isbool;
-        private bool isUpdtae;
-        private string FIMWARE_FILE_PATH = string.Concat(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "\\Firmware.fwd");
+        private bool isUpdating;
+        private string FIRMWARE_FILE_PATH = string.Concat(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "\\Firmware.fwd");
         private Color CORRECT_COLOR = Color.Green;
         private Color ERR_COLOR = Color.Red;
         private HidLink hidLink = new HidLink(3000);
@@ -242,20 +242,20 @@ namespace SCU
             {
                 throw new Exception("The device not support.");
             }
-            this.linkUIDelegate = new Form_Update.LinkUIDelegate(this.LiskUIUpdate);
+            this.linkUIDelegate = new Form_Update.LinkUIDelegate(this.LinkUIUpdate);
             this.Invoke(this.linkUIDelegate);
         }
 
-        private void LiskUIUpdate()
+        private void LinkUIUpdate()
         {
-            if (!this.linkStatur)
+            if (!this.linkStatus)
             {
-                this.isStatur = true;
+                this.isStatus = true;
                 this.tableLayoutPanel_wait.Visible = false;
                 this.panel_device.Visible = true;
                 this.tableLayoutPanel_updateInfo.Visible = true;
                 base.Refresh();
-                this.linkStatur = true;
+                this.linkStatus = true;
                 byte[] array = new byte[8];
                 int num = 21;
                 int num2 = 0;
@@ -280,13 +280,13 @@ namespace SCU
             }
         }
 
-        private void NoLiskUIUpdate()
+        private void NoLinkUIUpdate()
         {
             this.UIEmpty();
             this.isbool = false;
             this.isVersion = false;
-            this.isStatur = false;
-            this.linkStatur = false;
+            this.isStatus = false;
+            this.linkStatus = false;
             this.tableLayoutPanel_wait.Visible = true;
             this.tableLayoutPanel_updateInfo.Visible = false;
             this.panel_device.Visible = false;
@@ -418,10 +418,10 @@ namespace SCU
                     this.WriteAppCmd();
                     this.WriteAppDataCmd();
                     this.RebootToAppCmd();
-                    this.isUpdtae = false;
-                    if (File.Exists(this.FIMWARE_FILE_PATH))
+                    this.isUpdating = false;
+                    if (File.Exists(this.FIRMWARE_FILE_PATH))
                     {
-                        File.Delete(this.FIMWARE_FILE_PATH);
+                        File.Delete(this.FIRMWARE_FILE_PATH);
                     }
                     Task task = new Task(delegate
                     {
@@ -450,12 +450,12 @@ namespace SCU
             }
             catch (Exception ex)
             {
-                if (!this.isUpdtae && this.linkStatur)
+                if (!this.isUpdating && this.linkStatus)
                 {
-                    this.noLiskUIDelegate = new Form_Update.NoLiskUIDelegate(this.NoLiskUIUpdate);
-                    this.Invoke(this.noLiskUIDelegate);
+                    this.noLinkUIDelegate = new Form_Update.NoLinkUIDelegate(this.NoLinkUIUpdate);
+                    this.Invoke(this.noLinkUIDelegate);
                 }
-                this.isUpdtae = false;
+                this.isUpdating = false;
                 this.isDeviceConnect = false;
                 this.m_comm_MessageEvent(ex.Message, this.ERR_COLOR);
             }
@@ -567,7 +567,7 @@ namespace SCU
         {
             if (this.progressBar_update.InvokeRequired)
             {
-                Form_Update.InvokeCallback_Progess value = new Form_Update.InvokeCallback_Progess(this.m_comm_ProgressEvent);
+                Form_Update.InvokeCallback_Progress value = new Form_Update.InvokeCallback_Progress(this.m_comm_ProgressEvent);
                 this.progressBar_update.Invoke(value, val, max);
                 return;
             }
@@ -581,12 +581,12 @@ namespace SCU
 
         private void LoadFirmWareFile()
         {
-            if (File.Exists(this.FIMWARE_FILE_PATH))
+            if (File.Exists(this.FIRMWARE_FILE_PATH))
             {
-                this.hidLink.UpdateFileBuf = File.ReadAllBytes(this.FIMWARE_FILE_PATH);
+                this.hidLink.UpdateFileBuf = File.ReadAllBytes(this.FIRMWARE_FILE_PATH);
                 this.hidLink.FileHeadInfo = (SmartLink.TFileHeadInfo)SCU.Form_Update.ByteToStruct(this.hidLink.UpdateFileBuf, 0, typeof(SmartLink.TFileHeadInfo));
                 this.DecryptedFile(this.hidLink.UpdateFileBuf, this.hidLink.FileHeadInfo.AppSize + this.hidLink.FileHeadInfo.DataSize + (uint)Marshal.SizeOf(typeof(SmartLink.TFileHeadInfo)), this.hidLink.FileHeadInfo.EncryptionKey, this.hidLink.FileHeadInfo.FileCheckSum);
-                if (!this.FimwareFileCheck(this.hidLink.UpdateFileBuf, this.hidLink.FileHeadInfo.AppSize + this.hidLink.FileHeadInfo.DataSize + (uint)Marshal.SizeOf(typeof(SmartLink.TFileHeadInfo))))
+                if (!this.FirmwareFileCheck(this.hidLink.UpdateFileBuf, this.hidLink.FileHeadInfo.AppSize + this.hidLink.FileHeadInfo.DataSize + (uint)Marshal.SizeOf(typeof(SmartLink.TFileHeadInfo))))
                 {
                     throw new Exception("The firmware checksum is error.");
                 }
@@ -659,7 +659,7 @@ namespace SCU
                         {
                             using (WebClient webClient = new WebClient())
                             {
-                                webClient.DownloadFile(this.firmwareUrl, this.FIMWARE_FILE_PATH);
+                                webClient.DownloadFile(this.firmwareUrl, this.FIRMWARE_FILE_PATH);
                             }
                         }
                         catch (WebException)
@@ -710,7 +710,7 @@ namespace SCU
                         {
                             using (WebClient webClient2 = new WebClient())
                             {
-                                webClient2.DownloadFile(this.firmwareUrl, this.FIMWARE_FILE_PATH);
+                                webClient2.DownloadFile(this.firmwareUrl, this.FIRMWARE_FILE_PATH);
                             }
                         }
                         catch (WebException)
@@ -781,7 +781,7 @@ namespace SCU
             return true;
         }
 
-        private bool FimwareFileCheck(byte[] FileBuf, uint Size)
+        private bool FirmwareFileCheck(byte[] FileBuf, uint Size)
         {
             uint num = 0u;
             for (int i = Marshal.SizeOf(typeof(SmartLink.TFileHeadInfo)); i < Size; i += 4)
@@ -808,7 +808,7 @@ namespace SCU
 
         private void checkForUpdatesButton_Click(object sender, EventArgs e)
         {
-            if (!this.isUpdtae)
+            if (!this.isUpdating)
             {
                 Task task = new Task(delegate
                 {
@@ -833,7 +833,7 @@ namespace SCU
                     this.tableLayoutPanel_updateInfo.Visible = false;
                     this.tableLayoutPanel_updateStatus.Visible = true;
                     this.timer1.Start();
-                    this.isUpdtae = true;
+                    this.isUpdating = true;
                     return;
                 }
                 if (MessageBox.Show(this.resourceManager.GetString("FirmwareRepair.Text"), "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
@@ -844,7 +844,7 @@ namespace SCU
                         {
                             using (WebClient webClient = new WebClient())
                             {
-                                webClient.DownloadFile(this.firmwareUrl, this.FIMWARE_FILE_PATH);
+                                webClient.DownloadFile(this.firmwareUrl, this.FIRMWARE_FILE_PATH);
                             }
                         }
                         catch (WebException)
@@ -857,7 +857,7 @@ namespace SCU
                     this.tableLayoutPanel_updateInfo.Visible = false;
                     this.tableLayoutPanel_updateStatus.Visible = true;
                     this.timer1.Start();
-                    this.isUpdtae = true;
+                    this.isUpdating = true;
                 }
             }
         }
@@ -1547,7 +1547,7 @@ namespace SCU
 
         private delegate void InvokeCallback_Msg(string msg, Color color);
 
-        private delegate void InvokeCallback_Progess(int val, int max);
+        private delegate void InvokeCallback_Progress(int val, int max);
 
         private delegate void InvokeCallback_Val(int val);
 
@@ -1555,7 +1555,7 @@ namespace SCU
 
         private delegate void MyDelegate(Form_Update.TaskType type);
 
-        private delegate void NoLiskUIDelegate();
+        private delegate void NoLinkUIDelegate();
 
         public delegate void ThreadFunDelegate();
 

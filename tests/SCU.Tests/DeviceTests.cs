@@ -16,7 +16,7 @@ namespace SCU.Tests
             using (Stubs.Server())
             using (Window window = new Window())
             {
-                string firmware = window.Ui(form => Window.Field<string>(form, "FIMWARE_FILE_PATH"));
+                string firmware = window.Ui(form => Window.Field<string>(form, "FIRMWARE_FILE_PATH"));
                 File.Delete(firmware);
                 using (Stubs.Device("--version 1.0.0.0"))
                 {

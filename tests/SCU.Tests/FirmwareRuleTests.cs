@@ -23,7 +23,7 @@ namespace SCU.Tests
             Window.Field<IContainer>(form, "components").Dispose();
             string path = Path.GetTempFileName();
             File.WriteAllBytes(path, file);
-            Window.SetField(form, "FIMWARE_FILE_PATH", path);
+            Window.SetField(form, "FIRMWARE_FILE_PATH", path);
             return form;
         }
 
@@ -54,7 +54,7 @@ namespace SCU.Tests
             byte[] corrupted = Stubs.Pack();
             corrupted[Head + 500] ^= 1;
             Assert.Equal("The firmware checksum is error.", Assert.ThrowsAny<Exception>(() => Window.Call(Load(corrupted), "LoadFirmWareFile")).Message);
-            Window.SetField(form, "FIMWARE_FILE_PATH", "/nonexistent/Firmware.fwd");
+            Window.SetField(form, "FIRMWARE_FILE_PATH", "/nonexistent/Firmware.fwd");
             Assert.Equal("The firmware file not exist.", Assert.ThrowsAny<Exception>(() => Window.Call(form, "LoadFirmWareFile")).Message);
         }
 

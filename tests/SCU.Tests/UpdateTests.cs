@@ -17,7 +17,7 @@ namespace SCU.Tests
             using (StubProcess device = Stubs.Device("--version 1.0.0.0"))
             {
                 window.WaitForDevice();
-                string firmware = window.Ui(form => Window.Field<string>(form, "FIMWARE_FILE_PATH"));
+                string firmware = window.Ui(form => Window.Field<string>(form, "FIRMWARE_FILE_PATH"));
                 Assert.True(File.Exists(firmware));
                 window.Click("button_update");
                 Stubs.WaitUntil(() => window.Text("label_progressInfo") == Succeeded && window.Text("versionTitleLabel") == "V 1.0.1.0", 60);
@@ -38,7 +38,7 @@ namespace SCU.Tests
             using (StubProcess device = Stubs.Device("--version 1.0.0.0"))
             {
                 window.WaitForDevice();
-                File.WriteAllBytes(window.Ui(form => Window.Field<string>(form, "FIMWARE_FILE_PATH")), Stubs.Pack("--data-size 0x404"));
+                File.WriteAllBytes(window.Ui(form => Window.Field<string>(form, "FIRMWARE_FILE_PATH")), Stubs.Pack("--data-size 0x404"));
                 window.Click("button_update");
                 Stubs.WaitUntil(() => window.Text("label_progressInfo") == Succeeded, 60);
                 Assert.Equal("100%", window.Text("label_progress"));
