@@ -49,10 +49,10 @@ namespace SCU
         private string firmWareStr;
         private byte languageIndex;
         private bool linkStatus;
-        private bool languages;
+        private bool isEnglish;
         private bool isStatus;
         private bool isVersion;
-        private bool isbool;
+        private bool isCheckClicked;
         private bool isUpdating;
         private string FIRMWARE_FILE_PATH = string.Concat(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "\\Firmware.fwd");
         private Color CORRECT_COLOR = Color.Green;
@@ -132,7 +132,7 @@ namespace SCU
                 this.button_update.Text = this.resourceManager.GetString("button_update.Text");
                 this.updateMessgeLabel.Text = this.resourceManager.GetString("updateMessgeLabel.Text");
                 this.button_rename.Text = this.resourceManager.GetString("Rename.Text");
-                this.languages = true;
+                this.isEnglish = true;
             }
             this.UIEmpty();
             this.InitPara();
@@ -141,11 +141,11 @@ namespace SCU
 
         private void lanrodexGoUpdate()
         {
-            string text = "";
+            string currentVersion = "";
             try
             {
                 FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(Application.ExecutablePath);
-                text = string.Format("{0}.{1}.{2}.{3}",
+                currentVersion = string.Format("{0}.{1}.{2}.{3}",
                     versionInfo.FileMajorPart,
                     versionInfo.FileMinorPart,
                     versionInfo.FileBuildPart,
@@ -155,15 +155,15 @@ namespace SCU
             {
                 throw;
             }
-            string str = this.HttpGet(this.winAppdownloadUrl);
-            if (!string.IsNullOrEmpty(str))
+            string response = this.HttpGet(this.winAppdownloadUrl);
+            if (!string.IsNullOrEmpty(response))
             {
-                JObject jobject = (JObject)JsonConvert.DeserializeObject(str);
+                JObject jobject = (JObject)JsonConvert.DeserializeObject(response);
                 jobject["information"].ToString();
                 jobject["informationEn"].ToString();
                 jobject["appUrl"].ToString();
-                string text2 = jobject["versionNumber"].ToString();
-                string.Compare(text2, text);
+                string latestVersion = jobject["versionNumber"].ToString();
+                string.Compare(latestVersion, currentVersion);
             }
         }
 
@@ -283,7 +283,7 @@ namespace SCU
         private void NoLinkUIUpdate()
         {
             this.UIEmpty();
-            this.isbool = false;
+            this.isCheckClicked = false;
             this.isVersion = false;
             this.isStatus = false;
             this.linkStatus = false;
@@ -412,7 +412,7 @@ namespace SCU
                     this.uartLink.UpdateFileBuf = this.hidLink.UpdateFileBuf;
                     this.uartLink.FileHeadInfo = this.hidLink.FileHeadInfo;
                     this.uartLink.AppInfoTable = this.hidLink.AppInfoTable;
-                    this.Firm();
+                    this.FirmwareMatchCheck();
                     this.AppUpdateCmd();
                     this.EraseAppCmd();
                     this.WriteAppCmd();
@@ -482,7 +482,7 @@ namespace SCU
             this.m_progressInfo_MessageEvent("Rename succeed.", this.CORRECT_COLOR);
         }
 
-        private void Firm()
+        private void FirmwareMatchCheck()
         {
             bool flag = false;
             if (this.smartLink.RxBuffer[1] != this.smartLink.AppInfoTable.DeviceID0)
@@ -585,7 +585,7 @@ namespace SCU
             {
                 this.hidLink.UpdateFileBuf = File.ReadAllBytes(this.FIRMWARE_FILE_PATH);
                 this.hidLink.FileHeadInfo = (SmartLink.TFileHeadInfo)SCU.Form_Update.ByteToStruct(this.hidLink.UpdateFileBuf, 0, typeof(SmartLink.TFileHeadInfo));
-                this.DecryptedFile(this.hidLink.UpdateFileBuf, this.hidLink.FileHeadInfo.AppSize + this.hidLink.FileHeadInfo.DataSize + (uint)Marshal.SizeOf(typeof(SmartLink.TFileHeadInfo)), this.hidLink.FileHeadInfo.EncryptionKey, this.hidLink.FileHeadInfo.FileCheckSum);
+                this.DecryptFile(this.hidLink.UpdateFileBuf, this.hidLink.FileHeadInfo.AppSize + this.hidLink.FileHeadInfo.DataSize + (uint)Marshal.SizeOf(typeof(SmartLink.TFileHeadInfo)), this.hidLink.FileHeadInfo.EncryptionKey, this.hidLink.FileHeadInfo.FileCheckSum);
                 if (!this.FirmwareFileCheck(this.hidLink.UpdateFileBuf, this.hidLink.FileHeadInfo.AppSize + this.hidLink.FileHeadInfo.DataSize + (uint)Marshal.SizeOf(typeof(SmartLink.TFileHeadInfo))))
                 {
                     throw new Exception("The firmware checksum is error.");
@@ -641,7 +641,7 @@ namespace SCU
                 {
                     this.deviceImage.Image = Image.FromStream(new MemoryStream(new WebClient().DownloadData(this.img)));
                 }
-                if (this.languages)
+                if (this.isEnglish)
                 {
                     this.informationLabel.Text = this.informationEn;
                 }
@@ -667,13 +667,13 @@ namespace SCU
                             MessageBox.Show(this.resourceManager.GetString("updateLater.Text"), this.resourceManager.GetString("ServerAbnormal.Text"));
                             return;
                         }
-                        if (this.isbool)
+                        if (this.isCheckClicked)
                         {
                             MessageBox.Show(this.resourceManager.GetString("PleaseClickUpdate.Text"), this.resourceManager.GetString("FoundTheLatestFirmware.Text"));
                             return;
                         }
                     }
-                    else if (this.isbool)
+                    else if (this.isCheckClicked)
                     {
                         MessageBox.Show(this.resourceManager.GetString("NotUpdateable.Text"));
                         return;
@@ -718,13 +718,13 @@ namespace SCU
                             MessageBox.Show(this.resourceManager.GetString("updateLater.Text"), this.resourceManager.GetString("ServerAbnormal.Text"));
                             return;
                         }
-                        if (this.isbool)
+                        if (this.isCheckClicked)
                         {
                             MessageBox.Show(this.resourceManager.GetString("PleaseClickUpdate.Text"), this.resourceManager.GetString("FoundTheLatestFirmware.Text"));
                             return;
                         }
                     }
-                    else if (this.isbool)
+                    else if (this.isCheckClicked)
                     {
                         MessageBox.Show(this.resourceManager.GetString("NotUpdateable.Text"));
                         return;
@@ -791,7 +791,7 @@ namespace SCU
             return num == this.hidLink.FileHeadInfo.FileCheckSum;
         }
 
-        private void DecryptedFile(byte[] FileBuf, uint Size, uint Key1, uint Key2)
+        private void DecryptFile(byte[] FileBuf, uint Size, uint Key1, uint Key2)
         {
             for (int i = Marshal.SizeOf(typeof(SmartLink.TFileHeadInfo)); i < Size; i += 4)
             {
@@ -812,7 +812,7 @@ namespace SCU
             {
                 Task task = new Task(delegate
                 {
-                    this.isbool = true;
+                    this.isCheckClicked = true;
                     base.Invoke(new MethodInvoker(this.UIUpdate));
                     base.Invoke(new MethodInvoker(delegate
                     {

@@ -3,7 +3,7 @@
 
 Writes a .fwd firmware file as SCU's LoadFirmWareFile reads it (shared/DESIGN.md,
 "Firmware file"): a head of six uints, then the app image and the data, each word
-after the head encrypted with the key stream that DecryptedFile undoes. The app image
+after the head encrypted with the key stream that DecryptFile undoes. The app image
 carries at offset 40 the flash address of its info table (device ID, hardware version).
 """
 import argparse, random, struct

@@ -82,7 +82,7 @@ namespace SCU.Tests
             byte[] reply = Window.Field<HidLink>(form, "hidLink").RxBuffer;
             new byte[] { 1, 0x53, 0x43, 0x55, 0, 0, 0, 0, 1, 1, 0 }.CopyTo(reply, 0);
             reply[changedByte] ^= 0x80;
-            Assert.Equal(error, Record.Exception(() => Window.Call(form, "Firm"))?.Message);
+            Assert.Equal(error, Record.Exception(() => Window.Call(form, "FirmwareMatchCheck"))?.Message);
         }
 
         [Theory]
