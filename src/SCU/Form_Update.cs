@@ -275,8 +275,7 @@ namespace SCU
                     this.smartLink.RxBuffer[20].ToString());
                 this.versionTitleLabel.Text = "V " + this.appVersionId;
                 this.name = Encoding.ASCII.GetString(array);
-                Form_Update.UIDelegate value = new Form_Update.UIDelegate(this.UIUpdate);
-                this.Invoke(value);
+                this.Invoke(new Form_Update.UIDelegate(this.UIUpdate));
             }
         }
 
@@ -300,8 +299,7 @@ namespace SCU
             {
                 throw new Exception(resourceManager.GetString("UpdateFailure.Text"));
             }
-            byte b = this.smartLink.RxBuffer[1];
-            switch (b)
+            switch (this.smartLink.RxBuffer[1])
             {
                 case 0:
                     break;
@@ -543,8 +541,7 @@ namespace SCU
             }
             if (this.label_progressInfo.InvokeRequired)
             {
-                Form_Update.InvokeCallback_Msg value = new Form_Update.InvokeCallback_Msg(this.m_progressInfo_MessageEvent);
-                this.label_progressInfo.Invoke(value, msg, color);
+                this.label_progressInfo.Invoke(new Form_Update.InvokeCallback_Msg(this.m_progressInfo_MessageEvent), msg, color);
                 return;
             }
             this.label_progressInfo.ForeColor = color;
@@ -567,8 +564,7 @@ namespace SCU
         {
             if (this.progressBar_update.InvokeRequired)
             {
-                Form_Update.InvokeCallback_Progress value = new Form_Update.InvokeCallback_Progress(this.m_comm_ProgressEvent);
-                this.progressBar_update.Invoke(value, val, max);
+                this.progressBar_update.Invoke(new Form_Update.InvokeCallback_Progress(this.m_comm_ProgressEvent), val, max);
                 return;
             }
             this.progressBar_update.Maximum = max;
@@ -882,8 +878,7 @@ namespace SCU
         {
             if (this.label_deviceInfo.InvokeRequired)
             {
-                Form_Update.InvokeCallback_Msg value = new Form_Update.InvokeCallback_Msg(this.m_deviceInfo_MessageEvent);
-                this.label_deviceInfo.Invoke(value, msg, color);
+                this.label_deviceInfo.Invoke(new Form_Update.InvokeCallback_Msg(this.m_deviceInfo_MessageEvent), msg, color);
                 return;
             }
             this.label_deviceInfo.ForeColor = color;
@@ -908,10 +903,10 @@ namespace SCU
             int num = 2;
             if (this.tableLayoutPanel_rename.Location.Y > this.reHeight + num / 2)
             {
-                this.ResizeRenameLayout(0 - num);
+                this.ResizeRenameLayout(-num);
                 return;
             }
-            if (this.tableLayoutPanel_rename.Location.Y < this.reHeight + 0 - num / 2)
+            if (this.tableLayoutPanel_rename.Location.Y < this.reHeight - num / 2)
             {
                 this.ResizeRenameLayout(num);
                 return;
