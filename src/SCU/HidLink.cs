@@ -6,7 +6,7 @@ namespace SCU
     /// <summary>The device over USB HID: each frame is one report after report ID 0.</summary>
     public class HidLink : SmartLink
     {
-        // The device's USB IDs; the first commit's files do not name them, so these are placeholders.
+        // The device's USB IDs are not known here, so these are placeholders.
         private const int VENDOR_ID = 0x0483;
         private const int PRODUCT_ID = 0x5750;
         private HidStream stream;

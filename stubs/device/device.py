@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Stand-in for the USB device that SCU updates (the real one can't be had here).
 
-Speaks the link protocol of shared/DESIGN.md over a pseudo-terminal linked at --port
+Speaks the link protocol of SmartLink.cs over a pseudo-terminal linked at --port
 (Mono's SerialPort.GetPortNames lists /dev/ttyUSB*), so SCU finds it over UART.
 Its identity and its AppUpdate refusal state come from the command line; it keeps the
 written app and data flash, checks the sums against them, and prints each command.
