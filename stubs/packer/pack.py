@@ -1,8 +1,8 @@
 #!/usr/bin/env python3
 """Stand-in for the vendor's firmware packer (it can't be had here).
 
-Writes a .fwd firmware file as SCU's LoadFirmWareFile reads it
-(Form_Update.cs): a head of six uints, then the app image and the data, each word
+Writes a .fwd firmware file as SCU's LoadFirmWareFile (Form_Update.cs) reads it:
+a head of six uints, then the app image and the data, each word
 after the head encrypted with the key stream that DecryptFile undoes. The app image
 carries at offset 40 the flash address of its info table (device ID, hardware version).
 """
